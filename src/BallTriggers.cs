@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BallTriggers : MonoBehaviour
+{
+    public int money;
+    public int sceneMoney;
+}
