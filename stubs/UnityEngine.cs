@@ -14,6 +14,7 @@ public static class Engine
     internal static List<GameObject> objects = new();
     internal static KeyCode[] held = [], last = [];
 
+
     // One frame of the player loop, with these keys held.
     public static void Step(params KeyCode[] keys)
     {
@@ -76,6 +77,7 @@ public class Component
 {
     public GameObject gameObject;
     public Transform transform => gameObject.transform;
+
     public T GetComponent<T>() => gameObject.GetComponent<T>();
 }
 
@@ -88,6 +90,7 @@ public class MonoBehaviour : Behaviour
 {
     internal bool started;
     internal List<IEnumerator> routines = new();
+
     internal object Call(string method) => GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
     public static void print(object message) => Debug.Log(message);
 
@@ -104,6 +107,7 @@ public class MonoBehaviour : Behaviour
 public class WaitForSeconds
 {
     internal float until;
+
     public WaitForSeconds(float seconds) => until = Time.time + seconds;
 }
 
@@ -112,6 +116,7 @@ public class Transform : Component
     public Vector3 position;
     public Quaternion rotation = Quaternion.Identity;
     public Vector3 forward => Vector3.Transform(Vector3.UnitZ, rotation);
+
     public void Rotate(Vector3 eulerAngles) => rotation *= Quaternion.CreateFromYawPitchRoll(Radians(eulerAngles.Y), Radians(eulerAngles.X), Radians(eulerAngles.Z));
 
     public void RotateAround(Vector3 point, Vector3 axis, float angle)
@@ -239,6 +244,7 @@ public static class Debug
 public static class Application
 {
     public static bool isPlaying { get; private set; } = true;
+
     public static void OpenURL(string url) => Debug.Log($"opens {url}");
 
     public static void Quit()
@@ -251,6 +257,7 @@ public static class Application
 public static class PlayerPrefs
 {
     static Dictionary<string, string> values = new();
+
     public static void SetString(string key, string value) => values[key] = value;
     public static string GetString(string key) => values.GetValueOrDefault(key, "");
 }
