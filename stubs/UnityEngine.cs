@@ -14,7 +14,6 @@ public static class Engine
     internal static List<GameObject> objects = new();
     internal static KeyCode[] held = [], last = [];
 
-
     // One frame of the player loop, with these keys held.
     public static void Step(params KeyCode[] keys)
     {
