@@ -111,10 +111,13 @@ public static class Play
                 // A button's On Click.
                 var flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
                 var button = typeof(PauseScript).GetMethod(word, flags) ?? typeof(ShootScript).GetMethod(word, flags);
-                button?.Invoke(button.DeclaringType == typeof(PauseScript) ? pause : shoot, null);
                 if (button == null)
                 {
                     Console.WriteLine($"no button {word}");
+                }
+                else
+                {
+                    button.Invoke(button.DeclaringType == typeof(PauseScript) ? pause : shoot, null);
                 }
             }
         }
