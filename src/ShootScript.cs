@@ -15,6 +15,7 @@ public class ShootScript : MonoBehaviour
     public AudioClip sonDeTir;
     public float vtsMaxDeTir = 0.2f;
     public GameObject flechesDeTir;
+    bool tirEnCours;
 
     void Start()
     {
@@ -24,7 +25,7 @@ public class ShootScript : MonoBehaviour
     public void tir()
     {
         // Shots are accepted only while the slider is unlocked.
-        if (slider.interactable)
+        if (slider.interactable && !tirEnCours)
         {
             // Slider value truncated times multiplier, e.g. 50 × 20 = 1000; replaces the inspector
             // power.
@@ -34,6 +35,7 @@ public class ShootScript : MonoBehaviour
             balle.GetComponent<Rigidbody>().AddForce(Camera.main.transform.forward * puissanceDeTir);
             texteNbCoupRestants.text = nbreDeTirsRestants.ToString();
             slider.value = 0;
+            tirEnCours = true;
             // Locks after 0.2 s so the ball is already moving; locked sooner, Update could unlock
             // it while speed is still under vtsMaxDeTir.
             StartCoroutine("BlocageSlider");
@@ -45,6 +47,7 @@ public class ShootScript : MonoBehaviour
     {
         yield return new WaitForSeconds(0.2f);
         slider.interactable = false;
+        tirEnCours = false;
         flechesDeTir.SetActive(false);
     }
 

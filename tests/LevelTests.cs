@@ -113,6 +113,7 @@ public class LevelTests
         shoot.tir();
         Assert.True(shoot.texteNbCoupRestants.text == "6" && slider.value == 0);
         Assert.Equal(20, shoot.balle.GetComponent<Rigidbody>().velocity.Z, 3);
+        Line("tir");
         Line("x11");
         Assert.False(slider.interactable || shoot.flechesDeTir.activeSelf);
         Line("tir x70");
