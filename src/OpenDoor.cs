@@ -22,7 +22,7 @@ public class OpenDoor : MonoBehaviour
             canvas.SetActive(false);
             Camera2.SetActive(true);
             if (OpenOneTime)
-            {porte.GetComponent<AudioSource>().PlayOneShot(PorteKiGrince);;
+            {porte.GetComponent<AudioSource>().PlayOneShot(PorteKiGrince);
                 OpenOneTime = false;            }
             
             // Scaled by deltaTime, so the door turns RotationVts degrees per second while F stays
